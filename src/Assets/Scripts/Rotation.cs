@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Rotation : MonoBehaviour
+{
+	private void Start()
+	{
+		base.gameObject.transform.Rotate(new Vector3(0f, 0f, 5f));
+		iTween.RotateTo(base.gameObject, iTween.Hash("z", -15000f, "speed", 20f, "easeType", iTween.EaseType.linear));
+	}
+
+	private void Update()
+	{
+	}
+}

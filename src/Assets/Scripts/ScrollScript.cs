@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ScrollScript : MonoBehaviour
+{
+	public Vector2 speed = new Vector2(3f, 0f);
+
+	public Vector2 direction = new Vector2(-1f, 0f);
+
+	private void Update()
+	{
+		Vector3 vector = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
+		vector *= Time.deltaTime;
+		base.transform.Translate(vector);
+	}
+}
