@@ -104,7 +104,7 @@ public class FruitSetupScene : MonoBehaviour {
         for (int i = 1; i <= 5; i++)
             GameObject.Find("a" + i).GetComponent<tk2dSpriteAnimator>().Play();
 
-        iTween.MoveTo(GameObject.Find("fruitparent"), iTween.Hash("x", 6.21f, "y", 0f, "speed", 1f, "easetype", iTween.EaseType.linear,"oncomplete","end","oncompletetarget",gameObject));
+        iTween.MoveTo(GameObject.Find("fruitparent"), iTween.Hash("x", 6.21f, "y", 0f, "speed", 1f, "easetype", iTween.EaseType.linear,"oncomplete","backscene","oncompletetarget",gameObject));
     }
 
     void ruttonfruitDg()

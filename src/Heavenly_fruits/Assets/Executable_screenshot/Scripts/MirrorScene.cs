@@ -97,7 +97,7 @@ public class MirrorScene : MonoBehaviour
 			GameObject.Find("a"+i).GetComponent<tk2dSpriteAnimator>().Play();
 		}
 
-		iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",14f,"y",0f,"speed",1f,"easetype",iTween.EaseType.linear,"oncomplete","end","oncompletetarget",this.gameObject));
+		iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",14f,"y",0f,"speed",1f,"easetype",iTween.EaseType.linear,"oncomplete","endscene","oncompletetarget",this.gameObject));
 		
 	}
 
