@@ -106,17 +106,17 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
-		if (!running)
+		if (!running && delay > 0.001f)
 		{
 			delay -= Time.deltaTime;
-			if (delay > 0.001f)
-			{
-				return;
-			}
+			return;
+		}
+		if (!running)
+		{
 			Begin();
 		}
 		elapsed += Time.deltaTime;
-		float done = duration > 0f ? Math.Min(elapsed / duration + 0.0001f, 1f) : 1f;
+		float done = elapsed < duration - 0.0001f ? elapsed / duration : 1f;
 		EaseType ease = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
 		Value = done >= 1f ? (reverse ? from : to) : from + (to - from) * Ease(ease, reverse ? 1f - done : done);
 		if (done < 1f)
