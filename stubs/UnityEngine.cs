@@ -13,15 +13,27 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 
+		static readonly List<Object> dying = new List<Object>();
+
 		public virtual string name { get; set; }
 
+		// As in the engine, the object goes at the end of the frame; until then it is still found.
 		public static void Destroy(Object obj)
 		{
 			if (obj != null && !obj.destroyed)
 			{
 				obj.destroyed = true;
-				obj.OnDestroy();
+				dying.Add(obj);
 			}
+		}
+
+		internal static void EndOfFrame()
+		{
+			for (int i = 0; i < dying.Count; i++)
+			{
+				dying[i].OnDestroy();
+			}
+			dying.Clear();
 		}
 
 		internal virtual void OnDestroy()
@@ -418,6 +430,7 @@ namespace UnityEngine
 			{
 				Object.Destroy(go);
 			}
+			Object.EndOfFrame();
 			GameObject.destroyedNames.Clear();
 			invokes.Clear();
 			pressed = null;
@@ -432,7 +445,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Start before a script's first Update, Update each frame, the pointer's drag, then what was invoked.
+		// Start before a script's first Update, Update each frame, the pointer's drag, what was invoked, then what was destroyed goes.
 		public static void Frame()
 		{
 			Time.frames++;
@@ -457,6 +470,7 @@ namespace UnityEngine
 					due.script.Call(due.method);
 				}
 			}
+			Object.EndOfFrame();
 		}
 
 		public static void Press(GameObject go)
@@ -464,6 +478,7 @@ namespace UnityEngine
 			Input.mousePosition = go.transform.position - Camera.main.transform.position;
 			pressed = go;
 			go.SendMessage("OnMouseDown");
+			Object.EndOfFrame();
 		}
 
 		public static void Move(float x, float y)
@@ -475,6 +490,7 @@ namespace UnityEngine
 		{
 			pressed?.SendMessage("OnMouseUp");
 			pressed = null;
+			Object.EndOfFrame();
 		}
 	}
 }

@@ -68,6 +68,7 @@ public class EffectTests
 		Assert.Equal(50, GameObject.Find("collision").GetComponent<Renderer>().sortingOrder);
 
 		Object.Destroy(GameObject.Find("background"));
+		game.Play("wait 0.02");
 		Assert.Equal(0f, material.GetTextureOffset("_MainTex").x);
 	}
 }

@@ -46,7 +46,7 @@ public class Draggable : MonoBehaviour
 
 		if (name.StartsWith("fruit")) {
 			for (int i = 1; i <= 4; i++) {
-				if (GameObject.Find("fruit"+i).GetComponent<Draggable>() != null)
+				if (GameObject.Find("fruit"+i) != gameObject && GameObject.Find("fruit"+i).GetComponent<Draggable>() != null)
 					return;
 			}
 			FindObjectOfType<MirrorScene>().backscript();
