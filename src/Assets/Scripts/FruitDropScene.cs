@@ -81,7 +81,7 @@ public class FruitDropScene : MonoBehaviour
 
 	void endscene(){
 		iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",12.4f,"y",-1.23f,"time",1f,"delay",3f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","nexteffect","oncompletetarget",this.gameObject));
-		base.Invoke("particlesplay",3f);
+		Invoke("particlesplay",3f);
 	}
 
 	void particlesplay(){		

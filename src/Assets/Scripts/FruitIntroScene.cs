@@ -112,7 +112,7 @@ public class FruitIntroScene : MonoBehaviour
 			
 			GameObject.Find("trucksound").GetComponent<AudioSource>().Play();
 
-			base.Invoke("changeparents",1f);
+			Invoke("changeparents",1f);
 		}
 	}
 

@@ -4,8 +4,8 @@ public class Rotation : MonoBehaviour
 {
 	private void Start()
 	{
-		base.gameObject.transform.Rotate(new Vector3(0f, 0f, 5f));
-		iTween.RotateTo(base.gameObject, iTween.Hash("z", -15000f, "speed", 20f, "easeType", iTween.EaseType.linear));
+		gameObject.transform.Rotate(new Vector3(0f, 0f, 5f));
+		iTween.RotateTo(gameObject, iTween.Hash("z", -15000f, "speed", 20f, "easeType", iTween.EaseType.linear));
 	}
 
 	private void Update()

@@ -4,6 +4,6 @@ public class ScaleBtnEffect : MonoBehaviour
 {
 	private void Start()
 	{
-		iTween.ScaleTo(base.gameObject, iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.pingPong));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.pingPong));
 	}
 }

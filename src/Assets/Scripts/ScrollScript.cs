@@ -10,6 +10,6 @@ public class ScrollScript : MonoBehaviour
 	{
 		Vector3 vector = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
 		vector *= Time.deltaTime;
-		base.transform.Translate(vector);
+		transform.Translate(vector);
 	}
 }

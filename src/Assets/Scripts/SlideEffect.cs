@@ -29,9 +29,9 @@ public class SlideEffect : MonoBehaviour
 	{
 		isSlideEffectDone = false;
 		yield return new WaitForSeconds(0.5f);
-		iTween.RotateTo(base.gameObject, iTween.Hash(axis, angle, "time", time, "speed", speed, "onComplete", "rotateDone", "onCompleteTarget", base.gameObject));
+		iTween.RotateTo(gameObject, iTween.Hash(axis, angle, "time", time, "speed", speed, "onComplete", "rotateDone", "onCompleteTarget", gameObject));
 		yield return new WaitForSeconds(time);
-		UnityEngine.Object.Destroy(base.gameObject.GetComponent<SlideEffect>());
+		Destroy(gameObject.GetComponent<SlideEffect>());
 	}
 
 	public static void rotateDone()

@@ -12,7 +12,7 @@ public class TimeHandler : MonoBehaviour
 
 	private void Start()
 	{
-		timer = base.gameObject.GetComponent<tk2dTextMesh>();
+		timer = gameObject.GetComponent<tk2dTextMesh>();
 	}
 
 	private void Update()

@@ -4,12 +4,12 @@ public class scale2 : MonoBehaviour
 {
 	private void Start()
 	{
-		iTween.ScaleTo(base.gameObject, iTween.Hash("x", 0.85f, "y", 1f, "time", 0.8f, "easetype", iTween.EaseType.spring, "loopType", iTween.LoopType.pingPong, "oncomplete", "scaleeffect", "oncompletetarget", base.gameObject));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 0.85f, "y", 1f, "time", 0.8f, "easetype", iTween.EaseType.spring, "loopType", iTween.LoopType.pingPong, "oncomplete", "scaleeffect", "oncompletetarget", gameObject));
 	}
 
 	private void scaleeffect()
 	{
-		iTween.ScaleTo(base.gameObject, iTween.Hash("x", 1f, "y", 0.85f, "time", 0.8f, "easetype", iTween.EaseType.spring, "loopType", iTween.LoopType.pingPong));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "y", 0.85f, "time", 0.8f, "easetype", iTween.EaseType.spring, "loopType", iTween.LoopType.pingPong));
 	}
 
 	private void Update()
