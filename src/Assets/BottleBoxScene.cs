@@ -115,14 +115,9 @@ public class BottleBoxScene : MonoBehaviour {
 
 	public void backscene()
 	{
-		int num1;
-
-		num1 = counter;
-		num1 ++;
-
-		GameObject.Find("bottle"+counter).transform.name = "bottle"+num1;
-		GameObject.Find("cap"+counter).transform.name = "cap"+num1;
-		GameObject.Find("f"+counter).transform.name = "f"+num1;
+		GameObject.Find("bottle"+counter).transform.name = "bottle"+(counter+1);
+		GameObject.Find("cap"+counter).transform.name = "cap"+(counter+1);
+		GameObject.Find("f"+counter).transform.name = "f"+(counter+1);
 
 		counter ++;
 
@@ -206,13 +201,9 @@ public class BottleBoxScene : MonoBehaviour {
 
 			iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",0f,"y",0f,"time",3f,"easetype",iTween.EaseType.linear,"oncomplete","startscene","oncompletetarget",this.gameObject));
 
-			int num1;
-			
-			num1 = 1;
-			
-			GameObject.Find("bottle"+counter).transform.name = "bottle"+num1;
-			GameObject.Find("cap"+counter).transform.name = "cap"+num1;
-			GameObject.Find("f"+counter).transform.name = "f"+num1;
+			GameObject.Find("bottle"+counter).transform.name = "bottle1";
+			GameObject.Find("cap"+counter).transform.name = "cap1";
+			GameObject.Find("f"+counter).transform.name = "f1";
 			
 			
 			boxcounter=0;
