@@ -19,7 +19,7 @@ public class FruitSetupScene : MonoBehaviour {
             GameObject.Find("liver" + i).GetComponent<tk2dButton>().enabled = false;
         }
         GameObject.Find("cap").GetComponent<tk2dButton>().enabled = false;
-        iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",0f,"y",-0.05f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",gameObject));
+        iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",0f,"y",-0.05f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",gameObject));
         GameObject.Find("mixer").GetComponent<tk2dButton>().enabled = false;
 
         GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
@@ -107,7 +107,7 @@ public class FruitSetupScene : MonoBehaviour {
         iTween.MoveTo(GameObject.Find("fruitparent"), iTween.Hash("x", 6.21f, "y", 0f, "speed", 1f, "easetype", iTween.EaseType.linear,"oncomplete","backscene","oncompletetarget",gameObject));
     }
 
-    void ruttonfruitDg()
+    void fruitDg()
     {
 
         beltanistop();

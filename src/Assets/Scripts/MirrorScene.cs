@@ -5,7 +5,7 @@ public class MirrorScene : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",this.gameObject));		
+		iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",this.gameObject));		
 				
 		if(FruitSelection.selectcounter==1){
 			for(int i=1;i<=24;i++){
@@ -25,7 +25,7 @@ public class MirrorScene : MonoBehaviour
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("bluebarry"));			
 			}
 
-			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",this.gameObject));		
+			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",this.gameObject));		
 			
 			for(int i=1;i<=4 ;i++){
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("bluebarry 1"));
@@ -40,7 +40,7 @@ public class MirrorScene : MonoBehaviour
 
 			GameObject.Find("fruitparent").transform.localPosition = new Vector2(-4.97f,-0.08f);
 			
-			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",this.gameObject));		
+			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",this.gameObject));		
 			
 			for(int i=1;i<=4 ;i++){
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Curves 2"));				
@@ -57,7 +57,7 @@ public class MirrorScene : MonoBehaviour
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("orange"));
 			}
 
-			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",this.gameObject));		
+			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",this.gameObject));		
 			
 			for(int i=1;i<=4 ;i++){
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("orange 1"));				
@@ -69,7 +69,7 @@ public class MirrorScene : MonoBehaviour
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("peach"));
 			}
 
-			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","ruttonfruitDg","oncompletetarget",this.gameObject));		
+			iTween.MoveTo(GameObject.Find("fruitparent"),iTween.Hash("x",6.11f,"y",0f,"time",4f,"easetype",iTween.EaseType.linear,"oncomplete","fruitDg","oncompletetarget",this.gameObject));		
 			
 			for(int i=1;i<=4 ;i++){
 				GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("fruit"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("peach 1"));
@@ -101,7 +101,7 @@ public class MirrorScene : MonoBehaviour
 		
 	}
 
-	private void ruttonfruitDg(){
+	private void fruitDg(){
 		beltanistop();
 
 		for(int i=1;i<=4;i++){
