@@ -8,8 +8,8 @@ public class ScrollScript : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
-		vector *= Time.deltaTime;
-		transform.Translate(vector);
+		Vector3 movement = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
+		movement *= Time.deltaTime;
+		transform.Translate(movement);
 	}
 }

@@ -17,9 +17,9 @@ public class bgScrollling : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Mathf.Repeat(Time.time * speed, 1f);
-		Debug.Log("X1 :" + num);
-		Vector2 offset = new Vector2(num, 0f);
+		float x = Mathf.Repeat(Time.time * speed, 1f);
+		Debug.Log("X1 :" + x);
+		Vector2 offset = new Vector2(x, 0f);
 		GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", offset);
 	}
 
